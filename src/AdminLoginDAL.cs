@@ -2,7 +2,6 @@ using CRM_DAL.Models;
 using CRMWebAPIEntity;
 using System;
 using System.Linq;
-using System.Data.Entity.Validation;
 
 namespace CRM_DAL
 {
