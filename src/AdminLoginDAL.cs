@@ -74,7 +74,7 @@ namespace CRM_DAL
                     admindetail.crmAdminName = adminDetailsModel.AdminName;
                     admindetail.crmEmailID = adminDetailsModel.EmailID;
                     admindetail.crmOrganizationName = adminDetailsModel.OrganizationName;
-                    admindetail.crmContact =Convert.ToDecimal(adminDetailsModel.Contact);
+                    admindetail.crmContact = adminDetailsModel.Contact;
                     admindetail.crmAddress = adminDetailsModel.Address;
                     admindetail.crmAddressProof = adminDetailsModel.AddressProof;
                     admindetail.crmIDProof = adminDetailsModel.IDProof;

@@ -19,7 +19,7 @@ namespace CRM_DAL
                 if (query != null)
                 {
                     userlm = new UserLoginModelDAL();
-                    userlm.UserID = Convert.ToInt32(query.crmUserID);
+                    userlm.UserID = query.crmUserID;
                     userlm.UserName = query.crmUserName;
                     userlm.EmailID = query.crmEmailID;
                     userlm.Password = query.crmPassword;
@@ -38,7 +38,7 @@ namespace CRM_DAL
                 if (userdetail != null)
                 {
                     userdetailmodel = new UserDetailsModelDAL();
-                    userdetailmodel.UserId = Convert.ToInt32(userdetail.crmUserID);
+                    userdetailmodel.UserId = userdetail.crmUserID;
                     userdetailmodel.AdminRoleID = userdetail.crmAdminRoleID.Value;
                     userdetailmodel.UserName = userdetail.crmUserName;
                     userdetailmodel.EmailID = userdetail.crmEmailID;
