@@ -36,26 +36,26 @@ namespace CRM_DAL
 
             using (var context= new CRMEntities())
             {
-                var x= context.crmAdminLoginDetails.Where(detail=>detail.crmAdminRoleID==adminID).FirstOrDefault();
+                var admindetail= context.crmAdminLoginDetails.Where(detail=>detail.crmAdminRoleID==adminID).FirstOrDefault();
 
-                if (x!=null)
+                if (admindetail!=null)
                 {
                     adminDetailsModelDAL = new AdminDetailsModelDAL();
-                    adminDetailsModelDAL.AdminRoleID = x.crmAdminRoleID;
-                    adminDetailsModelDAL.AdminName = x.crmAdminName;
-                    adminDetailsModelDAL.UserLimit = x.crmUserLimit;
-                    adminDetailsModelDAL.EmailID = x.crmEmailID;
-                    adminDetailsModelDAL.OrganizationName = x.crmOrganizationName;
-                    adminDetailsModelDAL.Contact = x.crmContact.Value;
-                    adminDetailsModelDAL.Address = x.crmAddress;
-                    adminDetailsModelDAL.CreateDate = x.crmCreatedDate.Value;
-                    adminDetailsModelDAL.AddressProof = x.crmAddressProof;
-                    adminDetailsModelDAL.IDProof = x.crmIDProof;
-                    adminDetailsModelDAL.Photo = x.crmPhoto;
-                    adminDetailsModelDAL.Block = x.crmBlock.Value;
-                    adminDetailsModelDAL.Flags = x.crmFlags.Value;
-                    adminDetailsModelDAL.Password = x.crmPassword;
-                    adminDetailsModelDAL.Superadmin = x.crmSuperAdmin.Value;
+                    adminDetailsModelDAL.AdminRoleID = admindetail.crmAdminRoleID;
+                    adminDetailsModelDAL.AdminName = admindetail.crmAdminName;
+                    adminDetailsModelDAL.UserLimit = admindetail.crmUserLimit;
+                    adminDetailsModelDAL.EmailID = admindetail.crmEmailID;
+                    adminDetailsModelDAL.OrganizationName = admindetail.crmOrganizationName;
+                    adminDetailsModelDAL.Contact = admindetail.crmContact.Value;
+                    adminDetailsModelDAL.Address = admindetail.crmAddress;
+                    adminDetailsModelDAL.CreateDate = admindetail.crmCreatedDate.Value;
+                    adminDetailsModelDAL.AddressProof = admindetail.crmAddressProof;
+                    adminDetailsModelDAL.IDProof = admindetail.crmIDProof;
+                    adminDetailsModelDAL.Photo = admindetail.crmPhoto;
+                    adminDetailsModelDAL.Block = admindetail.crmBlock.Value;
+                    adminDetailsModelDAL.Flags = admindetail.crmFlags.Value;
+                    adminDetailsModelDAL.Password = admindetail.crmPassword;
+                    adminDetailsModelDAL.Superadmin = admindetail.crmSuperAdmin.Value;
                 }
             }
             return adminDetailsModelDAL;
